@@ -77,8 +77,9 @@ namespace UI
 			status.FontSize = 14;
 			WPFObjects.WPFObjects.Window.Title = "UIMaker v 0.0.3 alpha - ";
 			// A project is loaded from a fixed path at startup, before the user opens one from the
-			// menu.
-			@base.@base.p = fileManager.fileManager.openProj("C:\\Users\\jdoe\\Documents\\UIMaker\\source\\save.uims");
+			// menu; where that file is missing, the editor starts with none.
+			var s = "C:\\Users\\jdoe\\Documents\\UIMaker\\source\\save.uims";
+			if (System.IO.File.Exists(s)) @base.@base.p = fileManager.fileManager.openProj(s);
 		}
 		
 		public SliderWPF SliderRed
@@ -221,6 +222,10 @@ namespace UI
 		/// </summary>
 		public void updateUI()
 		{
+			// md is held while the panel is filled, so the change handlers don't write the rounded
+			// values back to the object.
+			var m = @base.@base.md;
+			@base.@base.md = true;
 			@base.@base.updateIm();
 			redSlider.Value = @base.@base.curobj().Color.R;
 			greenSlider.Value = @base.@base.curobj().Color.G;
@@ -236,13 +241,14 @@ namespace UI
 			// Remove(0, 11) strips the first eleven characters of the full type name, the length
 			// of "WPFObjects."; a name shorter than that throws.
 			status.Text = @base.@base.curobj().GetType().ToString().Remove(0, 11)+String.Format(" ({0})", @base.@base.curindex);
+			@base.@base.md = m;
 		}
 
 		public void OnMouseMove(double x, double y, int mouseButton)
 		{
 			var a = this;
-			// Refreshes only while md is set; the colour, position and size handlers do nothing
-			// then, so these panel updates are not written back to the object.
+			// Refreshes only while md is set; the colour, position, size and angle handlers do
+			// nothing then, so these panel updates are not written back to the object.
 			if(@base.@base.isobj() && @base.@base.md) a.updateUI();
 		}
 		
@@ -256,9 +262,9 @@ namespace UI
 		{
 			if (!@base.@base.md)
 			{
-				// Without a selected object the sliders set the project background colour instead.
+				// Without a selected object the sliders set the open project's background colour instead.
 				if (@base.@base.isobj()) @base.@base.curobj().Color = WPFObjects.WPFObjects.RGB((byte)redSlider.Value, (byte)greenSlider.Value, (byte)blueSlider.Value);
-				else @base.@base.p.bg.Color = WPFObjects.WPFObjects.RGB((byte)redSlider.Value, (byte)greenSlider.Value, (byte)blueSlider.Value);
+				else if (@base.@base.p != null) @base.@base.p.bg.Color = WPFObjects.WPFObjects.RGB((byte)redSlider.Value, (byte)greenSlider.Value, (byte)blueSlider.Value);
 			}
 		}
 
@@ -281,18 +287,20 @@ namespace UI
 
 		public void ApplyRotation()
 		{
-			@base.@base.curobj().RotateAngle = rot.Value;
+			if (!@base.@base.md && @base.@base.isobj()) @base.@base.curobj().RotateAngle = rot.Value;
 		}
 
 		public void ApplyText()
 		{
-			@base.@base.curobj().Text = textbox.Text;
+			if (@base.@base.isobj()) @base.@base.curobj().Text = textbox.Text;
 		}
 		
 		public void OpenProject()
 		{
-			// The filter uses the "description|pattern" format of file dialogs.
-			@base.@base.p = fileManager.fileManager.openProj(fileManager.fileManager.ofname("UIMaker's projects |*.uims"));
+			// The filter uses the "description|pattern" format of file dialogs; a cancelled dialog
+			// gives "".
+			var s = fileManager.fileManager.ofname("UIMaker's projects |*.uims");
+			if (s != "") @base.@base.p = fileManager.fileManager.openProj(s);
 		}
 	    public void AddRectangle()
 	    {
@@ -307,7 +315,8 @@ namespace UI
 	    
 	    public void AddPicture()
 	    {
-	    	@base.@base.listobj.Add(new PictureWPF(0, 0, fileManager.fileManager.ofname("picture|*.png")));
+	    	var s = fileManager.fileManager.ofname("picture|*.png");
+	    	if (s != "") @base.@base.listobj.Add(new PictureWPF(0, 0, s));
 	    }
 	    
 	    public void AddRoundRect()

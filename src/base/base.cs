@@ -36,7 +36,8 @@ namespace @base
 		/// </summary>
 		public static int curindex;
 		/// <summary>
-		/// Set while the left button is held after a press on the canvas.
+		/// Set while the left button is held after a press on the canvas, and while typeUX.updateUI
+		/// fills the panel.
 		/// </summary>
 		public static bool md;
 		internal static PictureWPF im;

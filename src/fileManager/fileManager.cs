@@ -22,17 +22,17 @@ PABCSystem.PABCSystem.Assign(f1,fname);
 // The file is read as UTF-8, so character codes above 127 in the size line come from the decoded
 // text, not raw bytes.
 f1.Reset( System.Text.Encoding.UTF8 );
+// The lines are read once, and the file is closed before they are parsed.
+var ls = f1.Lines().ToArray();
+f1.Close();
  // The first line of the file is taken whole as the project title; a file with no lines throws
  // here before anything is built.
- tl = f1.Lines().ToArray()[0];
+ tl = ls[0];
 // The second line must hold at least two characters; its first and second character codes become
 // the two size values passed to the project.
-i = PABCSystem_implementation______.PABCSystem_implementation______.Code(f1.Lines().ToArray()[1][0]);
-j = PABCSystem_implementation______.PABCSystem_implementation______.Code(f1.Lines().ToArray()[1][1]);
+i = PABCSystem_implementation______.PABCSystem_implementation______.Code(ls[1][0]);
+j = PABCSystem_implementation______.PABCSystem_implementation______.Code(ls[1][1]);
 project p = new project(i,j,tl);
-// The file is closed only after a successful parse; an exception on an earlier line leaves it
-// open.
-f1.Close();
 return p;
 }
 /// <summary>
