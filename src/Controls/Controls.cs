@@ -101,7 +101,7 @@ namespace Controls
         
         internal void SetFilter(string value)
         {
-            fl d = SetFilterP;
+            FilterSetter d = SetFilterP;
             // The value is passed boxed in an object array, so it must match SetFilterP's single
             // string parameter.
             Controls.Invoke(d, new object[] { value });
@@ -125,7 +125,7 @@ namespace Controls
         
         internal void SetInitialDirectory(string value)
         {
-            fm d = SetInitialDirectoryP;
+            InitialDirectorySetter d = SetInitialDirectoryP;
             Controls.Invoke(d, new object[] { value });
         }
     }
@@ -142,15 +142,15 @@ namespace Controls
         
         public OpenFileDialogWPF(string initDirectory="", string filter="")
         {
-        	fn d = CreateP;
+        	DialogCreator d = CreateP;
         	// Array order must match CreateP's parameters: initial directory first, then filter.
         	Controls.Invoke(d, new object[] { initDirectory, filter });
         }
     }
     
-    public delegate void fl(string value);
-    public delegate void fm(string value);
-    public delegate void fn(string initDirectory, string filter);
+    public delegate void FilterSetter(string value);
+    public delegate void InitialDirectorySetter(string value);
+    public delegate void DialogCreator(string initDirectory, string filter);
     
     public class Controls
     {
