@@ -35,12 +35,11 @@ namespace Controls
         
         internal bool ShowDialogP()
         {
-        	var t = true;
         	var r = dialog.ShowDialog();
         	
         	// ShowDialog returns a nullable bool; only an explicit true counts as success, while
         	// false and null both give false.
-        	return r!=null&&t&&r.Value;
+        	return r!=null&&r.Value;
         }
         
         public bool ShowDialog()
@@ -50,13 +49,7 @@ namespace Controls
         
         public string FileName()
         {
-        	string s = "";
-        	s = GraphWPFBase.GraphWPFBase.InvokeString(() => {
-        		string t = "";
-        		t = dialog.FileName;
-        		return t;
-        	});
-        	return s;
+        	return GraphWPFBase.GraphWPFBase.InvokeString(() => dialog.FileName);
         }
         
         public string Filter
@@ -85,13 +78,7 @@ namespace Controls
         
         internal string GetFilter()
         {
-        	string s = "";
-        	s = GraphWPFBase.GraphWPFBase.InvokeString(() => {
-        		string t = "";
-        		t = dialog.Filter;
-        		return t;
-        	});
-        	return s;
+        	return GraphWPFBase.GraphWPFBase.InvokeString(() => dialog.Filter);
         }
         
         internal void SetFilterP(string value)
@@ -109,13 +96,7 @@ namespace Controls
         
         internal string GetInitialDirectory()
         {
-        	string s = "";
-        	s = GraphWPFBase.GraphWPFBase.InvokeString(() => {
-        		string t = "";
-        		t = dialog.InitialDirectory;
-        		return t;
-        	});
-        	return s;
+        	return GraphWPFBase.GraphWPFBase.InvokeString(() => dialog.InitialDirectory);
         }
         
         internal void SetInitialDirectoryP(string value)

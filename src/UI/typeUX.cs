@@ -31,11 +31,9 @@ namespace UI
 		
 		public typeUX()
 		{
-			typeUX t = this;
-			
 			@base.@base.initWindow();
 			
-			t.CreateMenu();
+			CreateMenu();
 			WPFObjects.WPFObjects.OnMouseMove += OnMouseMove;
 			WPFObjects.WPFObjects.OnKeyDown += OnKeyDown;
 			
@@ -246,16 +244,14 @@ namespace UI
 
 		public void OnMouseMove(double x, double y, int mouseButton)
 		{
-			var a = this;
 			// Refreshes only while md is set; the colour, position, size and angle handlers do
 			// nothing then, so these panel updates are not written back to the object.
-			if(@base.@base.isobj() && @base.@base.md) a.updateUI();
+			if(@base.@base.isobj() && @base.@base.md) updateUI();
 		}
 		
 		public void OnKeyDown(Key key)
 		{
-			var a = this;
-			if (@base.@base.isobj()) a.updateUI();
+			if (@base.@base.isobj()) updateUI();
 		}
 		
 		internal void changeColor()
@@ -270,18 +266,15 @@ namespace UI
 
 		internal void changePos()
 		{
-			var d = !@base.@base.md && @base.@base.isobj();
-			if (d) @base.@base.curobj().Center = WPFObjects.WPFObjects.Pnt(curx.Value, cury.Value);
+			if (!@base.@base.md && @base.@base.isobj()) @base.@base.curobj().Center = WPFObjects.WPFObjects.Pnt(curx.Value, cury.Value);
 		}
 
 		internal void changesize()
 		{
-			var r = !@base.@base.md && @base.@base.isobj();
-			if (r)
+			if (!@base.@base.md && @base.@base.isobj())
 			{
-				var p = Tuple.Create(curw.Value, curh.Value);
-				@base.@base.curobj().Width = p.Item1;
-				@base.@base.curobj().Height = p.Item2;
+				@base.@base.curobj().Width = curw.Value;
+				@base.@base.curobj().Height = curh.Value;
 			}
 		}
 

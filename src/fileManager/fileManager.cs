@@ -32,8 +32,7 @@ f1.Close();
 // the two size values passed to the project.
 i = PABCSystem_implementation______.PABCSystem_implementation______.Code(ls[1][0]);
 j = PABCSystem_implementation______.PABCSystem_implementation______.Code(ls[1][1]);
-project p = new project(i,j,tl);
-return p;
+return new project(i,j,tl);
 }
 /// <summary>
 /// Returns an empty string when the dialog is cancelled, so callers must check for that before
