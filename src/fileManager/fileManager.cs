@@ -16,7 +16,7 @@ public static project openProj(string fname)
 {
 PABCSystem.Text f1 = default(PABCSystem.Text);
 PABCSystem.PABCSystem.TextFileInit(ref f1);
-int i, j;
+int w, h;
 string tl = "";
 PABCSystem.PABCSystem.Assign(f1,fname);
 // The file is read as UTF-8, so character codes above 127 in the size line come from the decoded
@@ -30,9 +30,9 @@ f1.Close();
  tl = ls[0];
 // The second line must hold at least two characters; its first and second character codes become
 // the two size values passed to the project.
-i = PABCSystem_implementation______.PABCSystem_implementation______.Code(ls[1][0]);
-j = PABCSystem_implementation______.PABCSystem_implementation______.Code(ls[1][1]);
-return new project(i,j,tl);
+w = PABCSystem_implementation______.PABCSystem_implementation______.Code(ls[1][0]);
+h = PABCSystem_implementation______.PABCSystem_implementation______.Code(ls[1][1]);
+return new project(w,h,tl);
 }
 /// <summary>
 /// Returns an empty string when the dialog is cancelled, so callers must check for that before
